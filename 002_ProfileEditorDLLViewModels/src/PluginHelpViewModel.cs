@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Windows.Input;
 using System.Windows.Navigation;
-using Intel.SCSUICommons.Commands;
+using PelroMex.Common;
 
 namespace ProfileEditorDLL.ViewModels {
     //----------------------------------------------------------------------------------
@@ -55,17 +55,14 @@ namespace ProfileEditorDLL.ViewModels {
                 // A new command instance is created on every read of this property.
                 return new RelayCommand((x) => {
                     var arg = x as NavigatingCancelEventArgs;
-                    if (arg != null) {
-                        // Every navigation is cancelled, including the first load of CurrentUri,
-                        // so the page itself never leaves the help view.
-                        arg.Cancel = true;
-                    }
 
-                    // Returning before the check below keeps a navigation to the current help page
-                    // from opening a browser window.
+                    // The help page itself loads; every other navigation is cancelled, so the
+                    // help view never leaves it.
                     if ((arg == null) || (arg.Uri == this.CurrentUri)) {
                         return;
                     }
+
+                    arg.Cancel = true;
 
                     // Local file links are dropped silently; any other absolute address goes to
                     // the default browser.

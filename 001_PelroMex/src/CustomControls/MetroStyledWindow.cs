@@ -36,12 +36,9 @@ namespace PelroMex.CustomControls
             return (string)obj.GetValue(HeaderTitleProperty);
         }
 
-        /// <summary>
-        /// The value argument is ignored; every set stores the same fixed title.
-        /// </summary>
         public static void SetHeaderTitle(DependencyObject obj, string value)
         {
-            obj.SetValue(HeaderTitleProperty, "Intel Graphics");
+            obj.SetValue(HeaderTitleProperty, value);
         }
 
         /// <summary>

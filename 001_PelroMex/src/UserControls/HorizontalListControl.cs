@@ -142,7 +142,6 @@ namespace PelroMex.UserControls
         /// <param name="selectedItem">The selected item.</param>
         public void UpdateItems(ObservableCollection<string> listItems, string selectedItem)
         {
-            // Only this overload stores the list in Items.
             Items = listItems;
             // Row 0 holds the label and row 1 the first item row. Each further item row adds one
             // definition.
@@ -249,6 +248,7 @@ namespace PelroMex.UserControls
         /// <param name="type">The Resource name.</param>
         public void UpdateItems(ObservableCollection<string> listItems, string selectedItem, string type)
         {
+            Items = listItems;
             gridHzListControl.RowDefinitions.Clear();
             gridHzListControl.RowDefinitions.Add(new RowDefinition());
             gridHzListControl.RowDefinitions.Add(new RowDefinition());
@@ -410,23 +410,20 @@ namespace PelroMex.UserControls
         /// <returns> string containing selected rbtn value</returns>
         public string CurrentSelected()
         {
-            string s = null;
-            // Only stkPanelItems, the first row, is searched. A selection in a later row, or no
-            // selection, returns null.
-            foreach (object objC in this.stkPanelItems.Children)
+            // Every row grid is searched, as SelectEx walks them. No selection returns null.
+            foreach (Grid g in this.gridHzListControl.Children.OfType<Grid>())
             {
-                RadioButton rb = objC as RadioButton;
-                if (rb != null)
+                foreach (object objC in g.Children)
                 {
-                    if (rb.IsChecked == true)
+                    RadioButton rb = objC as RadioButton;
+                    if (rb != null && rb.IsChecked == true)
                     {
-                        s = rb.Content.ToString();
-                        break;
+                        return rb.Content.ToString();
                     }
                 }
             }
 
-            return s;
+            return null;
         }
 
         #region SubTabOption Related

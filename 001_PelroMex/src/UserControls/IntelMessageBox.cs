@@ -161,6 +161,8 @@ namespace PelroMex.UserControls
             // _mSelectedOption when that call returns.
             Button = button;
 
+            WindowStartupLocation = loc;
+
             _timerOn = timerOn;
 
             Title = "  " + caption + "  ";

@@ -80,12 +80,11 @@ namespace PelroMex.ViewModels
         }
 
         /// <summary>
-        /// Select already invokes the callback, so a call through here reports the selection twice.
+        /// Select already invokes the callback, so the selection is reported once.
         /// </summary>
         public void SelectionChanged(string selectedItem)
         {
             this.Select(selectedItem);
-            this.selectionChanged(selectedItem);
         }
 
         /// <summary>

@@ -37,16 +37,13 @@ namespace PelroMex.ViewModels
         public string SubTabTitle
         {
             get { return this.subTabTitle; }
-            // The raised name is the field name "subTabTitle", not the property name
-            // "SubTabTitle".
-            set { this.subTabTitle = value; this.NotifyPropertyChanged("subTabTitle"); }
+            set { this.subTabTitle = value; this.NotifyPropertyChanged("SubTabTitle"); }
         }
 
         public bool IsSelected
         {
             get { return this.isSelected; }
-            // No change notification is raised here, so bound views do not see later changes.
-            set { this.isSelected = value; }
+            set { this.isSelected = value; this.NotifyPropertyChanged("IsSelected"); }
         }
 
         /// <summary>

@@ -1,0 +1,7 @@
+namespace PelroMex.Common.Delegates
+{
+    /// <summary>
+    /// Reports the title of the tab or sub-tab that was clicked.
+    /// </summary>
+    public delegate void MouseClickDelegate(string selected);
+}

@@ -1,0 +1,10 @@
+namespace PelroMex.Common
+{
+    /// <summary>
+    /// The image of an IntelMessageBox.
+    /// </summary>
+    public enum IntelMessageBoxImage
+    {
+        None
+    }
+}

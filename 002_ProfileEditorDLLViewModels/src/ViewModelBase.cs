@@ -1,0 +1,14 @@
+using PelroMex.Common;
+
+namespace ProfileEditorDLL.ViewModels
+{
+    //-----------------------------------------------------------------------------
+    public class ViewModelBase : BaseViewModel
+    {
+        protected void OnPropertyChanged(string propertyName)
+        {
+            this.NotifyPropertyChanged(propertyName);
+        }
+    }
+    //-----------------------------------------------------------------------------
+}
