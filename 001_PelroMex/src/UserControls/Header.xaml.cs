@@ -94,8 +94,8 @@ namespace PelroMex.UserControls
             set { SetValue(IsPlainHeaderProperty, value); }
         }
 
-        // Using a DependencyProperty as the backing store for PlainHeader.  This enables animation, styling, binding, etc...
-        public static DependencyProperty IsPlainHeaderProperty = DependencyProperty.Register("PlainHeader", typeof(bool), typeof(Header), new FrameworkPropertyMetadata());
+        // Using a DependencyProperty as the backing store for IsPlainHeader.  This enables animation, styling, binding, etc...
+        public static DependencyProperty IsPlainHeaderProperty = DependencyProperty.Register("IsPlainHeader", typeof(bool), typeof(Header), new FrameworkPropertyMetadata());
 
         /// <summary>
         /// DependencyProperty for the index of the selected MenuItem
@@ -117,11 +117,12 @@ namespace PelroMex.UserControls
             get { return (string)GetValue(PageTitleProperty); }
             set
             {
+                var oldValue = GetValue(PageTitleProperty);
                 SetValue(PageTitleProperty, value);
                 Applicationtitle.Text = value;
                 // Setting through this property also writes the text directly. The DP callback
                 // still runs for bindings and styles, which bypass this setter.
-                OnPropertyChanged(new DependencyPropertyChangedEventArgs(PageTitleProperty, GetValue(PageTitleProperty), value));
+                OnPropertyChanged(new DependencyPropertyChangedEventArgs(PageTitleProperty, oldValue, value));
             }
         }
         // Using a DependencyProperty as the backing store for PageTitle.  This enables animation, styling, binding, etc...
@@ -447,7 +448,7 @@ namespace PelroMex.UserControls
             // window; TitleBarMouseDown subscribes it again only when the window is maximized.
             this.MouseMove -= new MouseEventHandler(TitleBarMouseMove);
 
-            var mainWidow = Application.Current.MainWindow;
+            var mainWidow = Window.GetWindow(this);
 
             var centerOfWindow = true;
             var preMaxWindowWidth = this.ActualWidth;

@@ -96,10 +96,11 @@ namespace PelroMex.UserControls
             UpdateItems(listItems, currentSelected);
 
             // UpdateItems clears and rebuilds the row definitions, so the label row can only be
-            // removed after it. A later UpdateItems call adds that row back.
+            // hidden after it. Its height goes to zero, so the item rows keep their places. A later
+            // UpdateItems call gives that row its height back.
             if (labelName == null || labelName.Equals(""))
             {
-                gridHzListControl.RowDefinitions.RemoveAt(0);
+                gridHzListControl.RowDefinitions[0].Height = new GridLength(0);
                 labelAndHelpControl.Visibility = Visibility.Collapsed;
             }
         }
@@ -130,7 +131,7 @@ namespace PelroMex.UserControls
 
             if (labelName == null || labelName.Equals(""))
             {
-                gridHzListControl.RowDefinitions.RemoveAt(0);
+                gridHzListControl.RowDefinitions[0].Height = new GridLength(0);
                 labelAndHelpControl.Visibility = Visibility.Collapsed;
             }
         }
@@ -150,6 +151,12 @@ namespace PelroMex.UserControls
             gridHzListControl.RowDefinitions.Add(new RowDefinition());
             this.stkPanelItems.ColumnDefinitions.Clear();
             this.stkPanelItems.Children.Clear();
+            // Row grids of an earlier call are removed, so their buttons do not stay under the new
+            // ones.
+            foreach (Grid g in this.gridHzListControl.Children.OfType<Grid>().Where(child => child != this.stkPanelItems).ToList())
+            {
+                this.gridHzListControl.Children.Remove(g);
+            }
 
             // This counts the rows after the first. For 5 items at 2 per row, (5 - 1) / 2 = 2,
             // which gives rows of 2, 2 and 1. An empty list creates no buttons.
@@ -254,6 +261,12 @@ namespace PelroMex.UserControls
             gridHzListControl.RowDefinitions.Add(new RowDefinition());
             this.stkPanelItems.ColumnDefinitions.Clear();
             this.stkPanelItems.Children.Clear();
+            // Row grids of an earlier call are removed, so their buttons do not stay under the new
+            // ones.
+            foreach (Grid g in this.gridHzListControl.Children.OfType<Grid>().Where(child => child != this.stkPanelItems).ToList())
+            {
+                this.gridHzListControl.Children.Remove(g);
+            }
 
             int num = (listItems.Count - 1) / maxInRow;
 

@@ -45,9 +45,8 @@ namespace PelroMex.UserControls
 
         /// <summary>
         /// Builds the tiles in columns of two, all using the same default tile image. Each call
-        /// appends to WrapPanels, Tiles and the stack panel without clearing them, and the loop
-        /// reads Tiles[i], so a second call on the same instance indexes tiles left by the first
-        /// call.
+        /// clears WrapPanels, Tiles and the stack panel first, so a second call on the same
+        /// instance replaces the tiles of the first call.
         /// </summary>
         public bool InitTiles(ObservableCollection<string> tiletitles)
         {
@@ -55,6 +54,9 @@ namespace PelroMex.UserControls
             // WrapPanels[j] is never read at -1.
             int j = -1;
             TileCount = 0;
+            WrapPanels.Clear();
+            Tiles.Clear();
+            mystackPanel.Children.Clear();
 
             for (int i = 0; i < tiletitles.Count; i++)
             {
@@ -119,6 +121,9 @@ namespace PelroMex.UserControls
 
             int j = -1;
             TileCount = 0;
+            WrapPanels.Clear();
+            Tiles.Clear();
+            mystackPanel.Children.Clear();
 
             for (int i = 0; i < tiletitles.Count; i++)
             {
@@ -241,8 +246,8 @@ namespace PelroMex.UserControls
         /// </summary>
         private void ResizeTiles()
         {
-            // Skips sizing while the canvas has no height yet, which would otherwise give negative
-            // tile heights.
+            // Skips sizing while the canvas has no height yet. A canvas smaller than the gaps gives
+            // tiles of zero size.
             if (Math.Abs(0 - TileCanvas.ActualHeight) < float.Epsilon)
             {
                 return;
@@ -260,8 +265,8 @@ namespace PelroMex.UserControls
 
                     if (tile != null)
                     {
-                        tile.Height = (TileCanvas.ActualHeight - 8) / 2;
-                        tile.Width = (TileCanvas.ActualWidth - 10) / (2.5);
+                        tile.Height = Math.Max(0, (TileCanvas.ActualHeight - 8) / 2);
+                        tile.Width = Math.Max(0, (TileCanvas.ActualWidth - 10) / (2.5));
                     }
 
                     if ((i - 1) % 2 == 0 && i != 0)

@@ -19,6 +19,7 @@ namespace PelroMex.UserControls
             Window preferenceWindow = new Window();
             // Keeps the dialog out of the taskbar so it only appears over its owner.
             preferenceWindow.ShowInTaskbar = false;
+            preferenceWindow.Owner = Window.GetWindow(this);
             preferenceWindow.Height = 600;
             preferenceWindow.Width = 600;
 

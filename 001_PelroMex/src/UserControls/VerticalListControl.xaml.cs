@@ -98,7 +98,8 @@ namespace PelroMex.UserControls
         /// <param name="maxItems"></param>
         public void SetMaxItems(int maxItems)
         {
-            for (int i = 0; i <= (maxItems - (gridHzListControl.RowDefinitions.Count)); i++)
+            int count = maxItems - gridHzListControl.RowDefinitions.Count;
+            for (int i = 0; i <= count; i++)
             {
                 gridHzListControl.RowDefinitions.Add(new RowDefinition());
             }
