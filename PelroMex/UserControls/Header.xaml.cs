@@ -18,7 +18,7 @@ namespace PelroMex.UserControls
         #region Private Member
 
         #region Private Fields
-        private DateTime _lastAppBarCountSetTime = default(DateTime);
+        private DateTime _lastTitleBarClickCountSetTime = default(DateTime);
         private int _titleBarClickCount = 0;
         private MenuItemClickDelegate _menuSelectionchanged = null;
         #endregion
@@ -45,7 +45,7 @@ namespace PelroMex.UserControls
                 // The setter always records the time as well. Every assignment restarts the
                 // double-click window, not only increments.
                 this._titleBarClickCount = value;
-                this._lastAppBarCountSetTime = DateTime.Now;
+                this._lastTitleBarClickCountSetTime = DateTime.Now;
             }
         }
 
@@ -406,7 +406,7 @@ namespace PelroMex.UserControls
             {
                 // A second click counts as a double click only within 500 ms of the first.
                 // Otherwise it is treated as a new single click.
-                this.TitleBarClickCount = (DateTime.Now - this._lastAppBarCountSetTime <= TimeSpan.FromMilliseconds(500)) ? 2 : 1;
+                this.TitleBarClickCount = (DateTime.Now - this._lastTitleBarClickCountSetTime <= TimeSpan.FromMilliseconds(500)) ? 2 : 1;
             }
             // A double click toggles maximize and returns, so no drag or move hook starts on that
             // press.
@@ -448,7 +448,7 @@ namespace PelroMex.UserControls
             // window; TitleBarMouseDown subscribes it again only when the window is maximized.
             this.MouseMove -= new MouseEventHandler(TitleBarMouseMove);
 
-            var mainWidow = Window.GetWindow(this);
+            var window = Window.GetWindow(this);
 
             var centerOfWindow = true;
             var preMaxWindowWidth = this.ActualWidth;
@@ -459,12 +459,12 @@ namespace PelroMex.UserControls
             if (e.RightButton != MouseButtonState.Pressed &&
                 e.MiddleButton != MouseButtonState.Pressed &&
                 e.LeftButton == MouseButtonState.Pressed &&
-                mainWidow.WindowState == WindowState.Maximized)
+                window.WindowState == WindowState.Maximized)
             {
-                mainWidow.WindowState = WindowState.Normal;
+                window.WindowState = WindowState.Normal;
                 // Read after the state change, so this is the width of the restored window and not
                 // the maximized one.
-                var maxedWidth = this.ActualWidth;
+                var restoredWidth = this.ActualWidth;
                 var mousePositionX = mouseDownPosition.X;
 
                 // Fraction of the maximized width where the cursor was pressed. For example, a
@@ -479,25 +479,25 @@ namespace PelroMex.UserControls
                     var diffWidth = preMaxWindowWidth - mousePositionX;
                     // With X=1500, a maximized width of 1920 and a restored width of 800:
                     // diffWidth=420, so left = 1500-(800-420) = 1120.
-                    temporaryLeft = mouseDownPosition.X - (maxedWidth - diffWidth);
+                    temporaryLeft = mouseDownPosition.X - (restoredWidth - diffWidth);
                     centerOfWindow = temporaryLeft >= mouseDownPosition.X;
                 }
                 else if (relativeCursorPositionFromMaxedWindow < 0.3)
                 {
                     temporaryLeft = 0;
-                    centerOfWindow = temporaryLeft + maxedWidth <= mouseDownPosition.X;
+                    centerOfWindow = temporaryLeft + restoredWidth <= mouseDownPosition.X;
                 }
 
                 if (centerOfWindow)
                 {
-                    temporaryLeft = mouseDownPosition.X - (relativeCursorPositionFromMaxedWindow * maxedWidth);
+                    temporaryLeft = mouseDownPosition.X - (relativeCursorPositionFromMaxedWindow * restoredWidth);
                 }
 
-                mainWidow.Left = temporaryLeft;
+                window.Left = temporaryLeft;
                 // Pins the restored window to the top of the screen before the drag starts under
                 // the cursor.
-                mainWidow.Top = 0;
-                mainWidow.DragMove();
+                window.Top = 0;
+                window.DragMove();
             }
         }
 

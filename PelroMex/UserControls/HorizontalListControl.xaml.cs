@@ -149,81 +149,81 @@ namespace PelroMex.UserControls
             gridHzListControl.RowDefinitions.Clear();
             gridHzListControl.RowDefinitions.Add(new RowDefinition());
             gridHzListControl.RowDefinitions.Add(new RowDefinition());
-            this.stkPanelItems.ColumnDefinitions.Clear();
-            this.stkPanelItems.Children.Clear();
+            this.gridFirstRow.ColumnDefinitions.Clear();
+            this.gridFirstRow.Children.Clear();
             // Row grids of an earlier call are removed, so their buttons do not stay under the new
             // ones.
-            foreach (Grid g in this.gridHzListControl.Children.OfType<Grid>().Where(child => child != this.stkPanelItems).ToList())
+            foreach (Grid g in this.gridHzListControl.Children.OfType<Grid>().Where(child => child != this.gridFirstRow).ToList())
             {
                 this.gridHzListControl.Children.Remove(g);
             }
 
             // This counts the rows after the first. For 5 items at 2 per row, (5 - 1) / 2 = 2,
             // which gives rows of 2, 2 and 1. An empty list creates no buttons.
-            int num = (listItems.Count - 1) / maxInRow;
+            int extraRows = (listItems.Count - 1) / maxInRow;
 
-            for (int k = 0; k < num; k++)
+            for (int k = 0; k < extraRows; k++)
             {
                 this.gridHzListControl.RowDefinitions.Add(new RowDefinition());
             }
-            int cnt = listItems.Count;
+            int itemsLeft = listItems.Count;
 
-            RadioButton rbTemp = null;
+            RadioButton radioButton = null;
 
-            for (int i = 0; i < num + 1; i++)
+            for (int i = 0; i < extraRows + 1; i++)
             {
-                Grid gTempGrid = null;
-                // The first row reuses stkPanelItems. Each later row gets its own grid.
+                Grid rowGrid = null;
+                // The first row reuses gridFirstRow. Each later row gets its own grid.
                 if (0 < i)
                 {
-                    gTempGrid = new Grid();
+                    rowGrid = new Grid();
                 }
 
-                // cnt counts the items not yet placed, so the last row takes the remainder, for
-                // example 1 of 5.
-                int lenTmp = (cnt > maxInRow ? maxInRow : cnt);
-                cnt = cnt - maxInRow;
+                // itemsLeft counts the items not yet placed, so the last row takes the remainder,
+                // for example 1 of 5.
+                int itemsInRow = (itemsLeft > maxInRow ? maxInRow : itemsLeft);
+                itemsLeft = itemsLeft - maxInRow;
 
-                for (int j = 0; j < lenTmp; j++)
+                for (int j = 0; j < itemsInRow; j++)
                 {
-                    rbTemp = new RadioButton();
+                    radioButton = new RadioButton();
 
                     if (i == 0)
                     {
-                        stkPanelItems.ColumnDefinitions.Add(new ColumnDefinition());
-                        stkPanelItems.Children.Add(rbTemp);
+                        gridFirstRow.ColumnDefinitions.Add(new ColumnDefinition());
+                        gridFirstRow.Children.Add(radioButton);
                     }
-                    else if (gTempGrid != null)
+                    else if (rowGrid != null)
                     {
-                        gTempGrid.ColumnDefinitions.Add(new ColumnDefinition());
-                        gTempGrid.Children.Add(rbTemp);
+                        rowGrid.ColumnDefinitions.Add(new ColumnDefinition());
+                        rowGrid.Children.Add(radioButton);
                     }
-                    Grid.SetColumn(rbTemp, j);
+                    Grid.SetColumn(radioButton, j);
                     // Row i, column j maps to item i * maxInRow + j. With 2 per row, row 2, column
                     // 0 is item 4.
-                    rbTemp.Content = listItems[i * maxInRow + j];
+                    radioButton.Content = listItems[i * maxInRow + j];
                     // FindResource throws if the style key cannot be found.
-                    rbTemp.Style = (Style)FindResource("RadioButtonCheckMarkStyle");
+                    radioButton.Style = (Style)FindResource("RadioButtonCheckMarkStyle");
                     // The handler is attached before IsChecked is set, so the preselected button
                     // raises Checked here and the selection callback runs during the build.
-                    rbTemp.Checked += new RoutedEventHandler(RadioButtonChecked);
+                    radioButton.Checked += new RoutedEventHandler(RadioButtonChecked);
                     // The comparison is ordinal and case-sensitive. If selectedItem is null or
                     // matches nothing, every button starts unchecked.
-                    rbTemp.IsChecked = listItems[i * maxInRow + j].Equals(selectedItem);
+                    radioButton.IsChecked = listItems[i * maxInRow + j].Equals(selectedItem);
 
-                    SetAutomationProperties(rbTemp, true == rbTemp.IsChecked);
+                    SetAutomationProperties(radioButton, true == radioButton.IsChecked);
 
 
 				}
 
-                if (gTempGrid != null)
+                if (rowGrid != null)
                 {
                     // Add the new row
-                    this.gridHzListControl.Children.Add(gTempGrid);
-                    // Row 0 is the label and row 1 is stkPanelItems, so item row i goes in grid
+                    this.gridHzListControl.Children.Add(rowGrid);
+                    // Row 0 is the label and row 1 is gridFirstRow, so item row i goes in grid
                     // row 1 + i.
-                    Grid.SetRow(gTempGrid, 1 + i);
-                    gTempGrid.VerticalAlignment = VerticalAlignment.Top;
+                    Grid.SetRow(rowGrid, 1 + i);
+                    rowGrid.VerticalAlignment = VerticalAlignment.Top;
                 }
             }
         }
@@ -259,72 +259,72 @@ namespace PelroMex.UserControls
             gridHzListControl.RowDefinitions.Clear();
             gridHzListControl.RowDefinitions.Add(new RowDefinition());
             gridHzListControl.RowDefinitions.Add(new RowDefinition());
-            this.stkPanelItems.ColumnDefinitions.Clear();
-            this.stkPanelItems.Children.Clear();
+            this.gridFirstRow.ColumnDefinitions.Clear();
+            this.gridFirstRow.Children.Clear();
             // Row grids of an earlier call are removed, so their buttons do not stay under the new
             // ones.
-            foreach (Grid g in this.gridHzListControl.Children.OfType<Grid>().Where(child => child != this.stkPanelItems).ToList())
+            foreach (Grid g in this.gridHzListControl.Children.OfType<Grid>().Where(child => child != this.gridFirstRow).ToList())
             {
                 this.gridHzListControl.Children.Remove(g);
             }
 
-            int num = (listItems.Count - 1) / maxInRow;
+            int extraRows = (listItems.Count - 1) / maxInRow;
 
-            for (int k = 0; k < num; k++)
+            for (int k = 0; k < extraRows; k++)
             {
                 this.gridHzListControl.RowDefinitions.Add(new RowDefinition());
             }
-            int cnt = listItems.Count;
+            int itemsLeft = listItems.Count;
 
-            RadioButton rbTemp = null;
+            RadioButton radioButton = null;
 
-            for (int i = 0; i < num + 1; i++)
+            for (int i = 0; i < extraRows + 1; i++)
             {
-                Grid gTempGrid = null;
+                Grid rowGrid = null;
                 if (0 < i)
                 {
-                    gTempGrid = new Grid();
+                    rowGrid = new Grid();
                 }
 
-                int lenTmp = (cnt > maxInRow ? maxInRow : cnt);
-                cnt = cnt - maxInRow;
+                int itemsInRow = (itemsLeft > maxInRow ? maxInRow : itemsLeft);
+                itemsLeft = itemsLeft - maxInRow;
 
-                for (int j = 0; j < lenTmp; j++)
+                for (int j = 0; j < itemsInRow; j++)
                 {
 
-                    rbTemp = new RadioButton();
-                    rbTemp.Focusable = true;
-                    rbTemp.SetValue(RadioButton.IsTabStopProperty, true);
-                    rbTemp.Content = listItems[i * maxInRow + j];
+                    radioButton = new RadioButton();
+                    radioButton.Focusable = true;
+                    radioButton.SetValue(RadioButton.IsTabStopProperty, true);
+                    radioButton.Content = listItems[i * maxInRow + j];
 
-                    rbTemp.Style = (Style)FindResource(type);
-                    rbTemp.Checked += new RoutedEventHandler(RadioButtonChecked);
+                    radioButton.Style = (Style)FindResource(type);
+                    radioButton.Checked += new RoutedEventHandler(RadioButtonChecked);
                     // IsChecked is set here before the button is parented. Checked still fires and
                     // the callback runs, but SelectEx cannot see this button yet.
-                    rbTemp.IsChecked = (listItems[i * maxInRow + j].Equals(selectedItem));
+                    radioButton.IsChecked = (listItems[i * maxInRow + j].Equals(selectedItem));
 
-                    SetAutomationProperties(rbTemp, true == rbTemp.IsChecked);
+                    SetAutomationProperties(radioButton, true == radioButton.IsChecked);
 
                     if (i == 0)
                     {
-                        stkPanelItems.ColumnDefinitions.Add(new ColumnDefinition());
-                        stkPanelItems.Children.Add(rbTemp);
+                        gridFirstRow.ColumnDefinitions.Add(new ColumnDefinition());
+                        gridFirstRow.Children.Add(radioButton);
                     }
-                    else if (gTempGrid != null)
+                    else if (rowGrid != null)
                     {
-                        gTempGrid.ColumnDefinitions.Add(new ColumnDefinition());
-                        gTempGrid.Children.Add(rbTemp);
+                        rowGrid.ColumnDefinitions.Add(new ColumnDefinition());
+                        rowGrid.Children.Add(radioButton);
                     }
-                    Grid.SetColumn(rbTemp, j);
+                    Grid.SetColumn(radioButton, j);
 
                 }
 
-                if (gTempGrid != null)
+                if (rowGrid != null)
                 {
                     // Add the new row
-                    this.gridHzListControl.Children.Add(gTempGrid);
-                    Grid.SetRow(gTempGrid, 1 + i);
-                    gTempGrid.VerticalAlignment = VerticalAlignment.Top;
+                    this.gridHzListControl.Children.Add(rowGrid);
+                    Grid.SetRow(rowGrid, 1 + i);
+                    rowGrid.VerticalAlignment = VerticalAlignment.Top;
                 }
             }
         }
@@ -454,12 +454,12 @@ namespace PelroMex.UserControls
         public void ResizeToColumnWidth()
         {
             // This removes the first child, labelAndHelpControl, and the Auto column. Call it at
-            // most once: a second call would remove stkPanelItems and then throw on the missing
+            // most once: a second call would remove gridFirstRow and then throw on the missing
             // column.
             gridHzListControl.Children.RemoveAt(0);
-            Grid.SetRow(stkPanelItems, 0);
+            Grid.SetRow(gridFirstRow, 0);
             // Spanning rows 0 and 1 lets the first item row take the space the label used.
-            Grid.SetRowSpan(stkPanelItems, 2);
+            Grid.SetRowSpan(gridFirstRow, 2);
             mainGrid.ColumnDefinitions.RemoveAt(1);
         }
         #endregion

@@ -283,12 +283,12 @@ namespace PelroMex.UserControls
         /// <returns>Returns the result of the dialog box return</returns>
         public static IntelMessageBoxResult ShowDialogMe(FrameworkElement owner, WindowStartupLocation loc, string messageBoxText, string caption, IntelMessageBoxImage img, IntelMessageBoxButton button, List<string> buttontitle, bool timerOn, int seconds, string inputLabelText)
         {
-            var iCaption = new IntelMessageBox(owner);
+            var messageBox = new IntelMessageBox(owner);
 
-            iCaption.ShowDialog(loc, messageBoxText, caption, img, button, buttontitle, timerOn, seconds, inputLabelText);
+            messageBox.ShowDialog(loc, messageBoxText, caption, img, button, buttontitle, timerOn, seconds, inputLabelText);
 
             // Still None unless a button or the countdown set a result.
-            return iCaption._mSelectedOption;
+            return messageBox._mSelectedOption;
         }
 
 

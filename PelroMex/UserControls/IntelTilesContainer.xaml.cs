@@ -56,7 +56,7 @@ namespace PelroMex.UserControls
             TileCount = 0;
             WrapPanels.Clear();
             Tiles.Clear();
-            mystackPanel.Children.Clear();
+            tilesPanel.Children.Clear();
 
             for (int i = 0; i < tiletitles.Count; i++)
             {
@@ -67,7 +67,7 @@ namespace PelroMex.UserControls
                 {
                     WrapPanels.Add(new WrapPanel());
                     j++;
-                    mystackPanel.Children.Add(WrapPanels[j]);
+                    tilesPanel.Children.Add(WrapPanels[j]);
                     WrapPanels[j].Orientation = Orientation.Vertical;
                     WrapPanels[j].Margin = new Thickness(2);
                 }
@@ -89,7 +89,7 @@ namespace PelroMex.UserControls
                 // the first two and on tile 4 onward; tiles 2 and 3 never trigger a slide.
                 if (((tiletitles.Count > 4) && (i < 2)) || ((tiletitles.Count > 4) && (i > 3)))
                 {
-                    intelTile.MouseEnter += InteltileMouseEnter;
+                    intelTile.MouseEnter += IntelTileMouseEnter;
                 }
             }
 
@@ -123,7 +123,7 @@ namespace PelroMex.UserControls
             TileCount = 0;
             WrapPanels.Clear();
             Tiles.Clear();
-            mystackPanel.Children.Clear();
+            tilesPanel.Children.Clear();
 
             for (int i = 0; i < tiletitles.Count; i++)
             {
@@ -132,7 +132,7 @@ namespace PelroMex.UserControls
                 {
                     WrapPanels.Add(new WrapPanel());
                     j++;
-                    mystackPanel.Children.Add(WrapPanels[j]);
+                    tilesPanel.Children.Add(WrapPanels[j]);
                     WrapPanels[j].Orientation = Orientation.Vertical;
                     WrapPanels[j].Margin = new Thickness(2);
                 }
@@ -147,7 +147,7 @@ namespace PelroMex.UserControls
 
                 if (((tiletitles.Count > 4) && (i < 2)) || ((tiletitles.Count > 4) && (i > 3)))
                 {
-                    intelTile.MouseEnter += InteltileMouseEnter;
+                    intelTile.MouseEnter += IntelTileMouseEnter;
                 }
             }
 
@@ -158,7 +158,7 @@ namespace PelroMex.UserControls
         /// Hovering a tile in the right fifth of the canvas slides the strip left, and in the left
         /// fifth slides it back home. Between 20% and 80% of the width nothing happens.
         /// </summary>
-        private void InteltileMouseEnter(object sender, MouseEventArgs e)
+        private void IntelTileMouseEnter(object sender, MouseEventArgs e)
         {
             var eventArgs = e;
             _current = eventArgs.GetPosition(TileCanvas).X;
@@ -182,13 +182,13 @@ namespace PelroMex.UserControls
         /// </summary>
         public void ButtonRightClick()
         {
-            var doubul = new DoubleAnimationUsingKeyFrames();
-            doubul.KeyFrames.Add(new SplineDoubleKeyFrame(-((Tiles[0].ActualWidth / 2) + (Tiles.Count / 2) + 10), KeyTime.FromTimeSpan(TimeSpan.FromSeconds(.5)), new KeySpline(.161, .079, .008, 1)));
+            var animation = new DoubleAnimationUsingKeyFrames();
+            animation.KeyFrames.Add(new SplineDoubleKeyFrame(-((Tiles[0].ActualWidth / 2) + (Tiles.Count / 2) + 10), KeyTime.FromTimeSpan(TimeSpan.FromSeconds(.5)), new KeySpline(.161, .079, .008, 1)));
             // HoldEnd keeps the strip at the target after the animation ends; the next
             // BeginAnimation replaces this animation.
-            doubul.FillBehavior = FillBehavior.HoldEnd;
-            mystackPanel.BeginAnimation(Canvas.LeftProperty, doubul);
-            doubul.KeyFrames.Clear();
+            animation.FillBehavior = FillBehavior.HoldEnd;
+            tilesPanel.BeginAnimation(Canvas.LeftProperty, animation);
+            animation.KeyFrames.Clear();
         }
 
         /// <summary>
@@ -196,11 +196,11 @@ namespace PelroMex.UserControls
         /// </summary>
         public void ButtonClick()
         {
-            var doubul = new DoubleAnimationUsingKeyFrames();
-            doubul.KeyFrames.Add(new SplineDoubleKeyFrame(0, KeyTime.FromTimeSpan(TimeSpan.FromSeconds(.5)), new KeySpline(.161, .079, .008, 1)));
-            doubul.FillBehavior = FillBehavior.HoldEnd;
-            mystackPanel.BeginAnimation(Canvas.LeftProperty, doubul);
-            doubul.KeyFrames.Clear();
+            var animation = new DoubleAnimationUsingKeyFrames();
+            animation.KeyFrames.Add(new SplineDoubleKeyFrame(0, KeyTime.FromTimeSpan(TimeSpan.FromSeconds(.5)), new KeySpline(.161, .079, .008, 1)));
+            animation.FillBehavior = FillBehavior.HoldEnd;
+            tilesPanel.BeginAnimation(Canvas.LeftProperty, animation);
+            animation.KeyFrames.Clear();
         }
 
         void DragStart(object sender, RoutedEventArgs e)

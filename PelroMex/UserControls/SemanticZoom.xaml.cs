@@ -70,18 +70,18 @@ namespace PelroMex.UserControls
 
                 // Sub-pages are not matched to their main page by index; all of them go into each
                 // column.
-                foreach (List<string> item2 in _subPages)
+                foreach (List<string> subPageTitles in _subPages)
                 {
-                    for (int j = 0; j < item2.Count; j++)
+                    for (int j = 0; j < subPageTitles.Count; j++)
                     {
-                        SematicZoomTile tile2 = new SematicZoomTile
+                        SematicZoomTile subPageTile = new SematicZoomTile
                         {
                             Height = 80,
                             Margin = new Thickness(5),
-                            TextOnTile = {Text = item2[j]}
+                            TextOnTile = {Text = subPageTitles[j]}
                         };
 
-                        optionsPanel.Children.Add(tile2);
+                        optionsPanel.Children.Add(subPageTile);
                     }
                 }
 

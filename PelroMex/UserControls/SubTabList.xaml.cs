@@ -52,11 +52,11 @@ namespace PelroMex.UserControls
         {
             foreach (var child in this.StackSubTabControl.Children)
             {
-                SubTab radioButton = child as SubTab;
+                SubTab subTab = child as SubTab;
 
-                if (radioButton != null)
+                if (subTab != null)
                 {
-                    SubTabControlVM model = radioButton.DataContext as SubTabControlVM;
+                    SubTabControlVM model = subTab.DataContext as SubTabControlVM;
 
                     if (model != null)
                     {

@@ -56,11 +56,11 @@ namespace PelroMex.UserControls
         {
             foreach (var child in this.StackTabControl.Children)
             {
-                TabControl radioButton = child as TabControl;
+                TabControl tab = child as TabControl;
 
-                if (radioButton != null)
+                if (tab != null)
                 {
-                    TabControlVM model = radioButton.DataContext as TabControlVM;
+                    TabControlVM model = tab.DataContext as TabControlVM;
 
                     if (model != null)
                     {

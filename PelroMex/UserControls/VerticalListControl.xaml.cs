@@ -61,11 +61,11 @@ namespace PelroMex.UserControls
         /// </summary>
         private void UpdateItemSize()
         {
-            for (int i = 0; i < gridHzListControl.Children.Count; i++)
+            for (int i = 0; i < gridListControl.Children.Count; i++)
             {
-                if (gridHzListControl.Children[i].GetType() == typeof(RadioButton))
+                if (gridListControl.Children[i].GetType() == typeof(RadioButton))
                 {
-                    Grid.SetColumnSpan(gridHzListControl.Children[i], (int)ItemLength);
+                    Grid.SetColumnSpan(gridListControl.Children[i], (int)ItemLength);
                 }
             }
         }
@@ -98,10 +98,10 @@ namespace PelroMex.UserControls
         /// <param name="maxItems"></param>
         public void SetMaxItems(int maxItems)
         {
-            int count = maxItems - gridHzListControl.RowDefinitions.Count;
+            int count = maxItems - gridListControl.RowDefinitions.Count;
             for (int i = 0; i <= count; i++)
             {
-                gridHzListControl.RowDefinitions.Add(new RowDefinition());
+                gridListControl.RowDefinitions.Add(new RowDefinition());
             }
         }
 
@@ -112,19 +112,19 @@ namespace PelroMex.UserControls
         public void UpdateItems(ObservableCollection<string> listItems)
         {
             Items = listItems;
-            gridHzListControl.Children.Clear();
-            gridHzListControl.RowDefinitions.Clear();
-            gridHzListControl.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(1.5, GridUnitType.Star) });
+            gridListControl.Children.Clear();
+            gridListControl.RowDefinitions.Clear();
+            gridListControl.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(1.5, GridUnitType.Star) });
 
-            gridHzListControl.Children.Add(labelAndHelpControl);
+            gridListControl.Children.Add(labelAndHelpControl);
             Grid.SetRow(labelAndHelpControl, 0);
             int j = 0;
 
             // An empty or null label removes the label row entirely, and the items start at row 0.
             if (Title == null || Title.Equals(String.Empty))
             {
-                gridHzListControl.Children.Clear();
-                gridHzListControl.RowDefinitions.Clear();
+                gridListControl.Children.Clear();
+                gridListControl.RowDefinitions.Clear();
                 j = -1;
             }
 
@@ -144,8 +144,8 @@ namespace PelroMex.UserControls
                 var radioButton = new RadioButton() { Focusable = true };
                 radioButton.SetValue(Control.IsTabStopProperty, true);
 
-                gridHzListControl.RowDefinitions.Add(new RowDefinition());
-                gridHzListControl.Children.Add(radioButton);
+                gridListControl.RowDefinitions.Add(new RowDefinition());
+                gridListControl.Children.Add(radioButton);
                 Grid.SetColumnSpan(radioButton, (int)ItemLength);
 
                 if (noLabel)
@@ -205,7 +205,7 @@ namespace PelroMex.UserControls
         /// </summary>
         void SelectEx(string item, bool internalUpdate)
         {
-            foreach (var child in gridHzListControl.Children)
+            foreach (var child in gridListControl.Children)
             {
                 if (child.GetType() == typeof(RadioButton))
                 {
@@ -238,7 +238,7 @@ namespace PelroMex.UserControls
         /// </summary>
         public string CurrentSelected()
         {
-            return gridHzListControl.Children
+            return gridListControl.Children
                 .Cast<object>()
                 .Where<object>(child => child.GetType() == typeof(RadioButton))
                 .OfType<RadioButton>()
