@@ -66,7 +66,7 @@ namespace ProfileEditorDLL.ViewModels {
 
                     // Local file links are dropped silently; any other absolute address goes to
                     // the default browser.
-                    if (!new Uri(arg.Uri.AbsoluteUri).IsFile) {
+                    if (!arg.Uri.IsFile) {
                         Process.Start(arg.Uri.AbsoluteUri);
                     }
                 });

@@ -528,7 +528,7 @@ namespace PelroMex.UserControls
                 }
                 else
                 {
-                    FocusManager.SetFocusedElement(Application.Current.MainWindow, (IInputElement)null);
+                    FocusManager.SetFocusedElement(Application.Current.MainWindow, null);
                     e.Handled = true;
                 }
             }

@@ -405,7 +405,7 @@ namespace PelroMex.UserControls
         {
             // Only the first button is created with IsDefault, so at most one button receives
             // focus.
-            var buttons = ContentGrid.Children.OfType<Button>().Where(button => (button.IsDefault.Equals(true)));
+            var buttons = ContentGrid.Children.OfType<Button>().Where(button => button.IsDefault);
             foreach (Button button in buttons)
             {
                 button.Focus();

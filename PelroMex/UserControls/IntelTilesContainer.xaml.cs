@@ -160,8 +160,7 @@ namespace PelroMex.UserControls
         /// </summary>
         private void IntelTileMouseEnter(object sender, MouseEventArgs e)
         {
-            var eventArgs = e;
-            _current = eventArgs.GetPosition(TileCanvas).X;
+            _current = e.GetPosition(TileCanvas).X;
 
             double width = TileCanvas.ActualWidth;
 

@@ -12,12 +12,12 @@ namespace PelroMex.UserControls
     /// </summary>
     public partial class TabControl : UserControl
     {
+        private RadioButton[] _tabItems;
+        private MouseDownDelegate _displayFeaturesTabChangedDelegate;
         /// <summary>
         /// Set during a programmatic check so RadioButtonChecked does not run SelectEx a second
         /// time and raise the callback twice.
         /// </summary>
-        private RadioButton[] _tabItems;
-        private MouseDownDelegate _displayFeaturesTabChangedDelegate;
         private bool _internalFlag;
 
         public TabControl()
@@ -51,7 +51,7 @@ namespace PelroMex.UserControls
 
                 this.gridTabControl.ColumnDefinitions.Add(new ColumnDefinition());
                 this.gridTabControl.Children.Add(this._tabItems[i]);
-                System.Windows.Controls.Grid.SetColumn(this._tabItems[i], i);
+                Grid.SetColumn(this._tabItems[i], i);
             }
         }
 

@@ -164,7 +164,7 @@ namespace PelroMex.UserControls
                 // delegate.
                 radioButton.Checked += RadioButtonChecked;
                 radioButton.IsChecked = listItems[i].Equals(_currentlySelected);
-                SetAutomationProperties(radioButton, radioButton.IsChecked == (true));
+                SetAutomationProperties(radioButton, radioButton.IsChecked == true);
             }
         }
 
@@ -240,9 +240,9 @@ namespace PelroMex.UserControls
         {
             return gridListControl.Children
                 .Cast<object>()
-                .Where<object>(child => child.GetType() == typeof(RadioButton))
+                .Where(child => child.GetType() == typeof(RadioButton))
                 .OfType<RadioButton>()
-                .Where(radioButton => radioButton.IsChecked == (true))
+                .Where(radioButton => radioButton.IsChecked == true)
                 .Select(radioButton => radioButton.Content as string)
                 .FirstOrDefault();
         }
