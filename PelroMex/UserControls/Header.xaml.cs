@@ -189,7 +189,7 @@ namespace PelroMex.UserControls
                 this.FlowDirection = FlowDirection.RightToLeft;
                 this.Applicationtitle.FlowDirection = FlowDirection.RightToLeft;
                 this.TitleMenu.FlowDirection = FlowDirection.RightToLeft;
-                this.itemContainerStyleMenu.FlowDirection = FlowDirection.RightToLeft;
+                this.TitleMenuItem.FlowDirection = FlowDirection.RightToLeft;
 
                 this.Header_Image.RenderTransformOrigin = new Point(0.5, 0.5);
                 // Mirrors the images horizontally about their centers, so arrows point the right
@@ -205,7 +205,7 @@ namespace PelroMex.UserControls
                 this.FlowDirection = FlowDirection.LeftToRight;
                 this.Applicationtitle.FlowDirection = FlowDirection.LeftToRight;
                 this.TitleMenu.FlowDirection = FlowDirection.LeftToRight;
-                this.itemContainerStyleMenu.FlowDirection = FlowDirection.LeftToRight;
+                this.TitleMenuItem.FlowDirection = FlowDirection.LeftToRight;
                 this.imgbackArrow.FlowDirection = FlowDirection.LeftToRight;
             }
         }
@@ -234,7 +234,7 @@ namespace PelroMex.UserControls
                 }
                 // The hidden menu must not take keyboard focus through Tab.
                 this.TitleMenu.SetValue(KeyboardNavigation.IsTabStopProperty, false);
-                this.itemContainerStyleMenu.SetValue(KeyboardNavigation.IsTabStopProperty, false);
+                this.TitleMenuItem.SetValue(KeyboardNavigation.IsTabStopProperty, false);
            }
             else
             {
@@ -245,11 +245,11 @@ namespace PelroMex.UserControls
                 // The back arrow shows unless IsBackArrowCollapsed is set. Plain headers always
                 // collapse it.
                 this.Back_Arrow.Visibility = IsBackArrowCollapsed == false ? Visibility.Visible : Visibility.Collapsed;
-                if (this.itemContainerStyleMenu.Items.Count > 0)
+                if (this.TitleMenuItem.Items.Count > 0)
                 {
                     // The visible caption starts with the first option. The menu item's own header
                     // is kept behind it, since TitleBlock does not take hit tests.
-                    this.TitleBlock.Text = this.itemContainerStyleMenu.Items.OfType<System.Windows.Controls.MenuItem>().First().Header.ToString();
+                    this.TitleBlock.Text = this.TitleMenuItem.Items.OfType<System.Windows.Controls.MenuItem>().First().Header.ToString();
                 }
             }
         }
@@ -278,15 +278,15 @@ namespace PelroMex.UserControls
                 this.TitleMenu.Visibility = Visibility.Visible;
                 // Rebuilds the items from scratch. Repeated calls replace the options instead of
                 // adding to them.
-                this.itemContainerStyleMenu.Items.Clear();
-                this.itemContainerStyleMenu.Header = pageName;
+                this.TitleMenuItem.Items.Clear();
+                this.TitleMenuItem.Header = pageName;
 
                 for (int index = 0; index < menuOptionTitles.Count; index++)
                 {
                     // Tag holds the option's index. MenuItemClick casts it back to int and passes
                     // it to the selection callback.
                     var menuItem = new System.Windows.Controls.MenuItem { Header = menuOptionTitles[index], Tag = index, Foreground = System.Windows.Media.Brushes.White };
-                    this.itemContainerStyleMenu.Items.Add(menuItem);
+                    this.TitleMenuItem.Items.Add(menuItem);
                     var menuItemFilteredHeader = menuOptionTitles[index];
                     // Spaces are replaced in the UI Automation id. For example, "Two Words" gives
                     // MenuItem_Two_Words. Duplicate titles produce duplicate ids.
@@ -299,7 +299,7 @@ namespace PelroMex.UserControls
                 if (menuOptionTitles.Count == 0)
                 {
                     this.TitleMenu.SetValue(KeyboardNavigation.IsTabStopProperty, false);
-                    this.itemContainerStyleMenu.SetValue(KeyboardNavigation.IsTabStopProperty, false);
+                    this.TitleMenuItem.SetValue(KeyboardNavigation.IsTabStopProperty, false);
                 }
 
                 this.TitleBlock.Text = menuOptionTitles.Count > 0 ? menuOptionTitles[0] : string.Empty;
@@ -510,7 +510,7 @@ namespace PelroMex.UserControls
         {
             if (e.Key == Key.Escape)
             {
-                this.itemContainerStyleMenu.IsSubmenuOpen = false;
+                this.TitleMenuItem.IsSubmenuOpen = false;
                 // Clears focus in this scope first, then hands it to the main window, so Escape
                 // leaves the menu entirely.
                 FocusManager.SetFocusedElement(FocusManager.GetFocusScope(this), null);
@@ -521,9 +521,9 @@ namespace PelroMex.UserControls
             {
                 // Alt while the submenu is open is swallowed so that it does not close the menu or
                 // move to the window's menu mode.
-                if (this.itemContainerStyleMenu.IsSubmenuOpen)
+                if (this.TitleMenuItem.IsSubmenuOpen)
                 {
-                    this.itemContainerStyleMenu.IsSubmenuOpen = true;
+                    this.TitleMenuItem.IsSubmenuOpen = true;
                     e.Handled = true;
                 }
                 else
